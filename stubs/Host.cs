@@ -1,0 +1,178 @@
+// Stand-in for the Unity engine's player loop: the host side that the example drives. It builds scenes from the
+// builders registered by name, steps frames on a fixed clock, sets each frame's input, and keeps the log.
+// Not Unity; not rebuilt.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace UnityEngine
+{
+	public static class Host
+	{
+		public const float Step = 0.02f;
+		public static Action<string> Output;
+		public static readonly List<string> Lines = new List<string>();
+
+		internal static readonly List<GameObject> objects = new List<GameObject>();
+		internal static readonly List<(MonoBehaviour script, string method, float at)> invokes = new List<(MonoBehaviour, string, float)>();
+		internal static string scene, pending;
+		static readonly Dictionary<string, Action> builders = new Dictionary<string, Action>();
+		static readonly HashSet<(BoxCollider, CharacterController)> inside = new HashSet<(BoxCollider, CharacterController)>();
+		static bool building;
+
+		internal static void Log(string line)
+		{
+			Lines.Add(line);
+			Output?.Invoke(line);
+		}
+
+		public static void Register(string sceneName, Action build) => builders[sceneName] = build;
+
+		// Drops the old scene's objects, builds the named one whole, then wakes its active scripts.
+		public static void Load(string sceneName)
+		{
+			if (!builders.TryGetValue(sceneName, out Action build)) throw new ArgumentException("no scene named " + sceneName);
+			objects.Clear();
+			invokes.Clear();
+			inside.Clear();
+			scene = sceneName;
+			building = true;
+			try {
+				build();
+			} finally {
+				building = false;
+			}
+			Log("scene: " + sceneName);
+			foreach (GameObject o in objects.ToList()) Awaken(o);
+		}
+
+		// Awake, once, for the scripts of an active object and of its active children.
+		internal static void Awaken(GameObject o)
+		{
+			if (building || !o.activeInHierarchy) return;
+			foreach (MonoBehaviour script in o.components.OfType<MonoBehaviour>().Where(s => !s.awoken).ToList()) {
+				script.awoken = true;
+				script.Call("Awake");
+			}
+			foreach (GameObject child in objects.Where(c => c.transform.parent == o.transform).ToList()) Awaken(child);
+		}
+
+		internal static IEnumerable<T> Colliders<T>() where T : Collider =>
+			objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<T>()).Where(c => c.enabled).ToList();
+
+		// One frame: due Starts, the message to a pointed-at object, Updates, due Invokes, LateUpdates, triggers, then
+		// a pending scene load.
+		public static void Frame(GameObject pointed = null, string message = null)
+		{
+			Time.deltaTime = Step * Time.timeScale;
+			Time.time += Time.deltaTime;
+			List<MonoBehaviour> scripts = objects.SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
+			Func<MonoBehaviour, bool> live = s => s.enabled && s.awoken && s.gameObject.activeInHierarchy;
+			foreach (MonoBehaviour s in scripts.Where(s => !s.started))
+				if (live(s)) {
+					s.started = true;
+					s.Call("Start");
+				}
+			if (pointed != null && objects.Contains(pointed)) pointed.SendMessage(message);
+			foreach (MonoBehaviour s in scripts)
+				if (s.started && live(s)) s.Call("Update");
+			foreach (var due in invokes.Where(i => i.at <= Time.time).ToList()) {
+				invokes.Remove(due);
+				due.script.Call(due.method);
+			}
+			foreach (MonoBehaviour s in scripts)
+				if (s.started && live(s)) s.Call("LateUpdate");
+			foreach (CharacterController mover in Colliders<CharacterController>())
+				foreach (BoxCollider box in Colliders<BoxCollider>()) {
+					if (!box.Holds(mover.transform.position)) inside.Remove((box, mover));
+					else if (inside.Add((box, mover))) box.gameObject.SendMessage("OnTriggerEnter", mover);
+				}
+			if (pending != null) {
+				string next = pending;
+				pending = null;
+				Load(next);
+			}
+		}
+
+		public static RuntimePlatform Platform { get => Application.platform; set => Application.platform = value; }
+		static bool touchScreen => Platform == RuntimePlatform.Android || Platform == RuntimePlatform.IPhonePlayer;
+
+		// The pointer: mouse button 0, and on a touch platform one finger too. Each runs one frame; between them the
+		// pointer stays held where it is.
+		public static void Press(float x, float y, GameObject pointed = null)
+		{
+			Input.pointer = new Vector3(x, y, 0);
+			Input.held = Input.pressed = true;
+			Pointer(TouchPhase.Began, new Vector2(0, 0), pointed, "OnMouseDown");
+		}
+
+		public static void Move(float x, float y)
+		{
+			Vector2 delta = new Vector2(x, y) - (Vector2)Input.pointer;
+			Input.pointer = new Vector3(x, y, 0);
+			Pointer(TouchPhase.Moved, delta, null, null);
+		}
+
+		// The frame that the button or finger lifts, then the first frame without it.
+		public static void Release(GameObject pointed = null)
+		{
+			Input.held = false;
+			Input.released = true;
+			Pointer(TouchPhase.Ended, new Vector2(0, 0), pointed, "OnMouseUp");
+			Frame();
+		}
+
+		static void Pointer(TouchPhase phase, Vector2 delta, GameObject pointed, string message)
+		{
+			if (touchScreen) Input.touches = new[] { new Touch { position = Input.pointer, deltaPosition = delta, phase = phase } };
+			Frame(pointed, message);
+			Input.pressed = Input.released = false;
+			Input.touches = Input.held && touchScreen ? new[] { new Touch { position = Input.pointer, phase = TouchPhase.Stationary } } : new Touch[0];
+		}
+
+		// Pointer down on an object's screen point (its world x, y), then up, with OnMouseDown and OnMouseUp to it.
+		public static void Click(GameObject o)
+		{
+			Vector3 at = o.transform.position;
+			Press(at.x, at.y, o);
+			Release(o);
+		}
+
+		public static void Key(KeyCode code)
+		{
+			Input.key = code;
+			Frame();
+			Input.key = KeyCode.None;
+		}
+
+		// Any object of the scene by name, active or not.
+		public static GameObject Named(string name) => objects.FirstOrDefault(o => o.name == name);
+
+		public static string Describe(GameObject o)
+		{
+			string text = o.GetComponent<TextMesh>()?.text, clip = o.GetComponent<Animation>()?.playing;
+			return $"{o.name}: {(o.activeInHierarchy ? "active" : "inactive")}, position {o.transform.position}, rotation {o.transform.eulerAngles}"
+				+ (text == null ? "" : $", text \"{text}\"") + (clip == null ? "" : ", animation " + clip);
+		}
+
+		public static IReadOnlyDictionary<string, int> Prefs => PlayerPrefs.values;
+
+		// A fresh run for a test: no scene, saved settings, clock, input or log carried over.
+		public static void Reset(int seed)
+		{
+			objects.Clear();
+			invokes.Clear();
+			inside.Clear();
+			PlayerPrefs.values.Clear();
+			Lines.Clear();
+			Time.time = 0;
+			Time.timeScale = 1;
+			Platform = RuntimePlatform.WindowsEditor;
+			Input.pointer = Vector3.zero;
+			Input.key = KeyCode.None;
+			Input.held = Input.pressed = Input.released = false;
+			Input.touches = new Touch[0];
+			Random.generator = new System.Random(seed);
+		}
+	}
+}
