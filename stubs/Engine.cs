@@ -253,7 +253,7 @@ namespace UnityEngine
 		public void Play()
 		{
 			isPlaying = true;
-			Host.Log("audio: " + clip.name + (loop ? " (loop)" : ""));
+			Host.Log("audio: " + clip.name);
 		}
 
 		public void PlayOneShot(AudioClip clip) => Host.Log("audio: " + clip.name);

@@ -7,13 +7,13 @@ using Xunit;
 
 public static class Game
 {
-	// A fresh run, started at the named scene with the given dino, level and saved settings.
+	// A fresh run, started at the named scene with the given dino, level and saved settings. The per-level flags are
+	// left as the last run left them: the scenes' own scripts clear them.
 	public static void Begin(string scene, int dino = 1, int level = 1, params (string key, int value)[] prefs)
 	{
 		Host.Reset(1);
 		StaticVariables.DinoID = dino;
 		StaticVariables.LevelCounter = level;
-		StaticVariables.reset();
 		foreach (var p in prefs) PlayerPrefs.SetInt(p.key, p.value);
 		Scenes.Register();
 		Host.Load(scene);

@@ -72,6 +72,8 @@ public class LevelTests
 		Assert.False(Game.Active("ObjFail"));
 		Assert.Contains("text \"00:5", Game.Do("wait 5", "show TimeText"));
 		Assert.Equal(1, Game.Count("ad: AdMob interstitial YOUR_ADMOB_INTERSTITIAL_ID"));
+		Assert.Contains("text \"00:59\"", Game.Do("load Levels", "wait 2", "show TimeText"));
+		Assert.False(Game.Active("ObjSuccess"));
 
 		Play(1, 1, unlocked: 4);
 		RunToGoal();

@@ -21,7 +21,8 @@ public class MenuTests
 		Game.Begin("MainMenuScene");
 		Game.Do("wait 0.1", "click RateUs", "click MoreApps", "key Escape");
 		Assert.Equal(1, Game.Count("ad: Unity Ads"));
-		Assert.Equal(1, Game.Count("audio: menu music (loop)"));
+		Assert.Equal(1, Game.Count("audio: menu music"));
+		Assert.True(Game.Named("HudCamera").GetComponent<AudioSource>().loop);
 		Assert.Equal(2, Game.Count("audio: click"));
 		Assert.Contains("url: https://play.google.com/store/apps/details?id=com.samplestudio.wild.dinosaur.maze.runner.simulator", Host.Lines);
 		Assert.Contains("url: https://play.google.com/store/apps/developer?id=Sample%20Studio&hl=en", Host.Lines);
