@@ -102,7 +102,7 @@ namespace UnityEngine
 	public class Transform : Component
 	{
 		Transform parentTransform;
-		readonly List<Transform> children = new List<Transform>();
+		internal readonly List<Transform> children = new List<Transform>();
 		public Vector3 localPosition;
 		public Quaternion localRotation = Quaternion.identity;
 		public Vector3 localScale = Vector3.one;

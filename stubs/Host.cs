@@ -54,7 +54,7 @@ namespace UnityEngine
 				script.awoken = true;
 				script.Call("Awake");
 			}
-			foreach (GameObject child in objects.Where(c => c.transform.parent == o.transform).ToList()) Awaken(child);
+			foreach (Transform child in o.transform.children.ToList()) Awaken(child.gameObject);
 		}
 
 		internal static IEnumerable<T> Colliders<T>() where T : Collider =>
@@ -158,7 +158,7 @@ namespace UnityEngine
 		public static IReadOnlyDictionary<string, int> Prefs => PlayerPrefs.values;
 
 		// A fresh run for a test: no scene, saved settings, clock, input or log carried over.
-		public static void Reset(int seed)
+		public static void Reset()
 		{
 			objects.Clear();
 			invokes.Clear();
@@ -172,7 +172,6 @@ namespace UnityEngine
 			Input.key = KeyCode.None;
 			Input.held = Input.pressed = Input.released = false;
 			Input.touches = new Touch[0];
-			Random.generator = new System.Random(seed);
 		}
 	}
 }

@@ -2,7 +2,6 @@
 // application, saved settings, physics queries and scene loading, with only the members the game's scripts call.
 // Not Unity; not rebuilt. The host (Host.cs) sets the input and runs the frames.
 using System.Collections.Generic;
-using System.Linq;
 
 namespace UnityEngine
 {
@@ -72,7 +71,7 @@ namespace UnityEngine
 
 	public static class Random
 	{
-		internal static System.Random generator = new System.Random();
+		static readonly System.Random generator = new System.Random();
 
 		public static int Range(int min, int max) => generator.Next(min, max);
 	}

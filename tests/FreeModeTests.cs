@@ -11,7 +11,7 @@ public class FreeModeTests
 		Game.Begin("FreeModeScene", dino: 4);
 		Game.Do("wait 0.1");
 		Assert.Equal(new[] { false, false, false, true, false }, new[] { 1, 2, 3, 4, 5 }.Select(i => Game.Active("Dino" + i)));
-		Assert.Single(new[] { 1, 2, 3 }.Where(i => Game.Active("Maze" + i)));
+		Assert.Single(new[] { 1, 2, 3 }, i => Game.Active("Maze" + i));
 		Assert.Equal(1, Game.Count("audio: free mode music"));
 		Assert.True(Game.Named("HudCamera").GetComponent<AudioSource>().loop);
 	}

@@ -11,7 +11,7 @@ public static class Game
 	// left as the last run left them: the scenes' own scripts clear them.
 	public static void Begin(string scene, int dino = 1, int level = 1, params (string key, int value)[] prefs)
 	{
-		Host.Reset(1);
+		Host.Reset();
 		StaticVariables.DinoID = dino;
 		StaticVariables.LevelCounter = level;
 		foreach (var p in prefs) PlayerPrefs.SetInt(p.key, p.value);

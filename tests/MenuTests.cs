@@ -7,7 +7,7 @@ public class MenuTests
 	[Fact]
 	public void The_start_opens_the_main_menu_after_one_and_a_half_seconds()
 	{
-		Host.Reset(1);
+		Host.Reset();
 		Program.Start();
 		Game.Do("wait 1.4");
 		Assert.Equal("LoadingScene", Game.Scene);
