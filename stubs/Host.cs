@@ -32,9 +32,7 @@ namespace UnityEngine
 		public static void Load(string sceneName)
 		{
 			if (!builders.TryGetValue(sceneName, out Action build)) throw new ArgumentException("no scene named " + sceneName);
-			objects.Clear();
-			invokes.Clear();
-			inside.Clear();
+			DropScene();
 			scene = sceneName;
 			building = true;
 			try {
@@ -44,6 +42,13 @@ namespace UnityEngine
 			}
 			Log("scene: " + sceneName);
 			foreach (GameObject o in objects.ToList()) Awaken(o);
+		}
+
+		static void DropScene()
+		{
+			objects.Clear();
+			invokes.Clear();
+			inside.Clear();
 		}
 
 		// Awake, once, for the scripts of an active object and of its active children.
@@ -82,8 +87,9 @@ namespace UnityEngine
 			}
 			foreach (MonoBehaviour s in scripts)
 				if (s.started && live(s)) s.Call("LateUpdate");
+			IEnumerable<BoxCollider> boxes = Colliders<BoxCollider>();
 			foreach (CharacterController mover in Colliders<CharacterController>())
-				foreach (BoxCollider box in Colliders<BoxCollider>()) {
+				foreach (BoxCollider box in boxes) {
 					if (!box.Holds(mover.transform.position)) inside.Remove((box, mover));
 					else if (inside.Add((box, mover))) box.gameObject.SendMessage("OnTriggerEnter", mover);
 				}
@@ -160,9 +166,7 @@ namespace UnityEngine
 		// A fresh run for a test: no scene, saved settings, clock, input or log carried over.
 		public static void Reset()
 		{
-			objects.Clear();
-			invokes.Clear();
-			inside.Clear();
+			DropScene();
 			PlayerPrefs.values.Clear();
 			Lines.Clear();
 			Time.time = 0;
