@@ -49,6 +49,12 @@ public static class Program
 			case "release":
 				Host.Release();
 				return "released at " + (Vector2)Input.mousePosition;
+			case "finger":
+				Host.Finger(Number(words[1]), Number(words[2]));
+				return Host.Platform == RuntimePlatform.Android || Host.Platform == RuntimePlatform.IPhonePlayer ? $"second finger at ({words[1]}, {words[2]})" : "no second finger off a touch platform";
+			case "lift":
+				Host.Lift();
+				return "second finger lifted";
 			case "key":
 				Host.Key(Enum.Parse<KeyCode>(words[1]));
 				return "key " + words[1];
@@ -70,7 +76,7 @@ public static class Program
 			case "prefs":
 				return Host.Prefs.Count == 0 ? "no prefs" : string.Join(", ", Host.Prefs.Select(p => p.Key + " = " + p.Value));
 			default:
-				return "unknown command: " + words[0] + " (wait S, click NAME, press X Y, move X Y, release, key NAME, send NAME METHOD, load SCENE, platform NAME, show NAME, prefs)";
+				return "unknown command: " + words[0] + " (wait S, click NAME, press X Y, move X Y, release, finger X Y, lift, key NAME, send NAME METHOD, load SCENE, platform NAME, show NAME, prefs)";
 			}
 		} catch (Exception e) when (e is IndexOutOfRangeException || e is FormatException || e is ArgumentException) {
 			return $"can't do \"{line.Trim()}\": {e.Message}";

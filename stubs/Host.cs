@@ -130,10 +130,31 @@ namespace UnityEngine
 
 		static void Pointer(TouchPhase phase, Vector2 delta, GameObject pointed, string message)
 		{
-			if (touchScreen) Input.touches = new[] { new Touch { position = Input.pointer, deltaPosition = delta, phase = phase } };
+			if (touchScreen) Input.touches = new[] { new Touch { position = Input.pointer, deltaPosition = delta, phase = phase } }.Concat(second).ToArray();
 			Frame(pointed, message);
 			Input.pressed = Input.released = false;
-			Input.touches = Input.held && touchScreen ? new[] { new Touch { position = Input.pointer, phase = TouchPhase.Stationary } } : new Touch[0];
+			Held();
+		}
+
+		static void Held() => Input.touches = (Input.held && touchScreen ? new[] { new Touch { position = Input.pointer, phase = TouchPhase.Stationary } } : new Touch[0]).Concat(second).ToArray();
+
+		// A second finger (fingerId 1) on a touch platform, listed after the pointer's finger and not driving the mouse:
+		// down at (x, y), or moved there, for a frame, then held. Lift takes it off: that frame, then one without it.
+		static Touch[] second = new Touch[0];
+
+		public static void Finger(float x, float y) => Second(new Touch { fingerId = 1, position = new Vector2(x, y), phase = second.Length == 0 ? TouchPhase.Began : TouchPhase.Moved }, true);
+
+		public static void Lift() => Second(second[0] with { phase = TouchPhase.Ended }, false);
+
+		static void Second(Touch touch, bool held)
+		{
+			if (!touchScreen) return;
+			second = new[] { touch };
+			Held();
+			Frame();
+			second = held ? new[] { touch with { phase = TouchPhase.Stationary } } : new Touch[0];
+			Held();
+			if (!held) Frame();
 		}
 
 		// Pointer down on an object's screen point (its world x, y), then up, with OnMouseDown and OnMouseUp to it.
@@ -175,7 +196,7 @@ namespace UnityEngine
 			Input.pointer = Vector3.zero;
 			Input.key = KeyCode.None;
 			Input.held = Input.pressed = Input.released = false;
-			Input.touches = new Touch[0];
+			Input.touches = second = new Touch[0];
 		}
 	}
 }

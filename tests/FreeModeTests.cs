@@ -37,7 +37,7 @@ public class FreeModeTests
 	}
 
 	[Fact]
-	public void The_touch_stick_turns_the_dino_to_the_camera_once_then_drives_it_by_tiers_until_every_finger_lifts()
+	public void The_touch_stick_turns_the_dino_to_the_camera_once_then_drives_it_by_tiers_until_its_finger_lifts()
 	{
 		Game.Begin("FreeModeScene");
 		Game.Do("platform Android", "wait 10");
@@ -64,6 +64,15 @@ public class FreeModeTests
 		Game.Do("release");
 		Assert.Equal(new Vector3(0.12f, 0.15f, 0), Game.At("Joystick"));
 		Assert.Contains("animation idle", Game.Do("show Dino1"));
+		// Held by a second finger, the stick keeps to that finger when the first one lifts.
+		Game.Do("press 400 300", "finger 96 110", "release");
+		before = Game.At("Dino1");
+		Game.Do("wait 0.5");
+		Assert.DoesNotContain(Host.Lines, line => line.StartsWith("log: IndexOutOfRangeException"));
+		Assert.Equal(110f / 480, Game.At("Joystick").y, 0.001f);
+		Assert.InRange(Vector3.Distance(before, Game.At("Dino1")), 0.8f, 1);
+		Game.Do("lift");
+		Assert.Equal(new Vector3(0.12f, 0.15f, 0), Game.At("Joystick"));
 	}
 
 	[Fact]

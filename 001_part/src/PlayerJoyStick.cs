@@ -13,6 +13,7 @@ public class PlayerJoyStick : MonoBehaviour {
 	public GameObject Pivot;
 	
 	private int touchToWatch = -1;
+	private int fingerToWatch = -1;
 	
 	private bool isonetimeonly = false;
 	private CharacterController controller;
@@ -57,24 +58,31 @@ public class PlayerJoyStick : MonoBehaviour {
 		}
 		if (!StaticVariables.game_Pause) 
 		{
+			// Indices shift when another finger lifts, so the claimed finger is found again by its
+			// fingerId; touchToWatch is -1 once it has lifted.
+			touchToWatch = -1;
+			for (int i=0; i<Input.touchCount; i++)
+				if (isJoyStickTouched && Input.GetTouch (i).fingerId == fingerToWatch)
+					touchToWatch = i;
 			if ((Input.touchCount > 0) && !isJoyStickTouched) 
 			{
 			Debug.Log("Coming 1");
-				// Only the first touch over the stick graphic is claimed, and its index is kept in
-				// touchToWatch.
+				// Only the first touch over the stick graphic is claimed; its index is kept in
+				// touchToWatch and its fingerId in fingerToWatch.
 				for (int i=0; i<Input.touchCount; i++) {
 				if (guiTexture != null) {
 				if (guiTexture.HitTest (Input.GetTouch (i).position)) {
 							isJoyStickTouched = true;
 							touchToWatch = i;
+							fingerToWatch = Input.GetTouch (i).fingerId;
 							break;
 						} 
 					}
 				}
 			}
-			else if ((Input.touchCount == 0) && isJoyStickTouched) 
+			else if ((touchToWatch == -1) && isJoyStickTouched) 
 			{
-			// Release happens only when every finger has lifted. The stick snaps back, camera
+			// Release happens when the claimed finger has lifted. The stick snaps back, camera
 			// follow resumes and idle plays.
 			Debug.Log("Coming 2");
 			GameObject.FindWithTag("MainCamera").GetComponent<SmoothFollowOld>().isDisabling = false;
@@ -92,7 +100,7 @@ public class PlayerJoyStick : MonoBehaviour {
 				if (Input.touchCount > 0) 
 				{
 				
-					if (Input.GetTouch (0).position.x < Screen.width / 1)
+					if (Input.GetTouch (touchToWatch).position.x < Screen.width / 1)
 					{
 						joyTrans.position = moveJoyStick ();
 						moveHorseWithRotation ();

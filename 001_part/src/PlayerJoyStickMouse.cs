@@ -24,7 +24,7 @@ public class PlayerJoyStickMouse : MonoBehaviour {
 	
 	private Vector3 TouchPosition;
 	private CharacterController controller;
-	int fingerId;
+	int fingerId = -1;
 	
 	private AudioScript mAudioScript;
 	// Use this for initialization
@@ -69,6 +69,7 @@ public class PlayerJoyStickMouse : MonoBehaviour {
 						isJoyStickTouched = false;
 						joyTrans.position = joystickOrigionalpos;
 						fingerId = -1;
+						StaticVariables.isHorseMoving = false;
 						runIdleAnim ();
 					}
 				}

@@ -62,7 +62,7 @@ public class SmoothFollowOld : MonoBehaviour
         int sy;
         if (!isDisabling)
         {
-            if (platform == 0 || platform == 7)
+            if (platform != (int)RuntimePlatform.Android && platform != (int)RuntimePlatform.IPhonePlayer)
             {
                 // Mouse position has its origin at the bottom left, but Rect uses GUI coordinates
                 // from the top left, so y is flipped before testing the zones.
@@ -108,7 +108,7 @@ public class SmoothFollowOld : MonoBehaviour
                     if (Input.GetMouseButtonUp(0)) // Recorded the last touch (end of the mouth)
                     {
                         rotationDamping = 2;
-                        height = 2;
+                        heightDamping = 2;
                     }
                 }
             }
@@ -157,7 +157,7 @@ public class SmoothFollowOld : MonoBehaviour
                         if (touch.phase == TouchPhase.Ended) // Recorded the last touch (end of touch)
                         {
                             rotationDamping = 2;
-                            height = 2;
+                            heightDamping = 2;
                         }
                     }
                 }
@@ -167,8 +167,8 @@ public class SmoothFollowOld : MonoBehaviour
 
     public virtual void LateUpdate()
     {
-        // Getting the pivot from menu
-        target = GameObject.FindWithTag("Pivot").transform;
+        // Getting the pivot from menu, unless a target is already set
+        if (!target && GameObject.FindWithTag("Pivot")) target = GameObject.FindWithTag("Pivot").transform;
 
         // Early out if we don't have a target
         if (!target) return;
