@@ -51,7 +51,7 @@ public static class Program
 				return "released at " + (Vector2)Input.mousePosition;
 			case "finger":
 				Host.Finger(Number(words[1]), Number(words[2]));
-				return Host.Platform == RuntimePlatform.Android || Host.Platform == RuntimePlatform.IPhonePlayer ? $"second finger at ({words[1]}, {words[2]})" : "no second finger off a touch platform";
+				return Host.TouchScreen ? $"second finger at ({words[1]}, {words[2]})" : "no second finger off a touch platform";
 			case "lift":
 				Host.Lift();
 				return "second finger lifted";

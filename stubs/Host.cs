@@ -101,7 +101,7 @@ namespace UnityEngine
 		}
 
 		public static RuntimePlatform Platform { get => Application.platform; set => Application.platform = value; }
-		static bool touchScreen => Platform == RuntimePlatform.Android || Platform == RuntimePlatform.IPhonePlayer;
+		public static bool TouchScreen => Platform == RuntimePlatform.Android || Platform == RuntimePlatform.IPhonePlayer;
 
 		// The pointer: mouse button 0, and on a touch platform one finger too. Each runs one frame; between them the
 		// pointer stays held where it is.
@@ -130,13 +130,13 @@ namespace UnityEngine
 
 		static void Pointer(TouchPhase phase, Vector2 delta, GameObject pointed, string message)
 		{
-			if (touchScreen) Input.touches = new[] { new Touch { position = Input.pointer, deltaPosition = delta, phase = phase } }.Concat(second).ToArray();
+			if (TouchScreen) Input.touches = new[] { new Touch { position = Input.pointer, deltaPosition = delta, phase = phase } }.Concat(second).ToArray();
 			Frame(pointed, message);
 			Input.pressed = Input.released = false;
 			Held();
 		}
 
-		static void Held() => Input.touches = (Input.held && touchScreen ? new[] { new Touch { position = Input.pointer, phase = TouchPhase.Stationary } } : new Touch[0]).Concat(second).ToArray();
+		static void Held() => Input.touches = (Input.held && TouchScreen ? new[] { new Touch { position = Input.pointer, phase = TouchPhase.Stationary } } : new Touch[0]).Concat(second).ToArray();
 
 		// A second finger (fingerId 1) on a touch platform, listed after the pointer's finger and not driving the mouse:
 		// down at (x, y), or moved there, for a frame, then held. Lift takes it off: that frame, then one without it.
@@ -148,7 +148,7 @@ namespace UnityEngine
 
 		static void Second(Touch touch, bool held)
 		{
-			if (!touchScreen) return;
+			if (!TouchScreen) return;
 			second = new[] { touch };
 			Held();
 			Frame();
