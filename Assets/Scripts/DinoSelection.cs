@@ -20,47 +20,47 @@ public class DinoSelection : MonoBehaviour
 	{
 		Time.timeScale = 1;
 
-		Select.GetComponent<DialogButton> ().TouchDown_Click_Event += SelectUsClickListener;
-		Select.GetComponent<DialogButton> ().TouchUp_Click_Event += SelectClickListener;
+		Select.GetComponent<DialogButton> ().TouchDown_Click_Event += SelectClickListener;
+		Select.GetComponent<DialogButton> ().TouchUp_Click_Event += SelectUpClickListener;
 
-		Back.GetComponent<DialogButton> ().TouchDown_Click_Event += BackUsClickListener;
-		Back.GetComponent<DialogButton> ().TouchUp_Click_Event += BackClickListener;
+		Back.GetComponent<DialogButton> ().TouchDown_Click_Event += BackClickListener;
+		Back.GetComponent<DialogButton> ().TouchUp_Click_Event += BackUpClickListener;
 
-		Forward.GetComponent<DialogButton> ().TouchDown_Click_Event += ForwardUsClickListener;
-		Forward.GetComponent<DialogButton> ().TouchUp_Click_Event += ForwardClickListener;
+		Forward.GetComponent<DialogButton> ().TouchDown_Click_Event += ForwardClickListener;
+		Forward.GetComponent<DialogButton> ().TouchUp_Click_Event += ForwardUpClickListener;
 		
 		Backward.GetComponent<DialogButton> ().TouchDown_Click_Event += BackwardClickListener;
-		Backward.GetComponent<DialogButton> ().TouchUp_Click_Event += BackwardUsUpClickListener;
+		Backward.GetComponent<DialogButton> ().TouchUp_Click_Event += BackwardUpClickListener;
 		
 		mAudioScript = GameObject.Find ("HudCamera").GetComponent<AudioScript> ();
 		mAudioScript.playMusic (-1);
 	}
 
-	void BackUsClickListener (GameObject sender)
+	void BackClickListener (GameObject sender)
 	{
 		mAudioScript.playButtonClickSound ();
 	}
 
-	void BackClickListener (GameObject sender)
+	void BackUpClickListener (GameObject sender)
 	{
 		SceneManager.LoadScene ("MainMenuScene");
 	}
 
-	void SelectUsClickListener (GameObject sender)
+	void SelectClickListener (GameObject sender)
 	{
 		mAudioScript.playButtonClickSound ();
 	}
 
-	void SelectClickListener (GameObject sender)
+	void SelectUpClickListener (GameObject sender)
 	{
 		SceneManager.LoadScene ("ModeSelection");
 	}
-	void ForwardUsClickListener (GameObject sender)
+	void ForwardClickListener (GameObject sender)
 	{
 		mAudioScript.playButtonClickSound ();
 	}
 
-	void ForwardClickListener (GameObject sender)
+	void ForwardUpClickListener (GameObject sender)
 	{
 		StaticVariables.DinoID++;
 		isOneTime = true;
@@ -71,7 +71,7 @@ public class DinoSelection : MonoBehaviour
 		mAudioScript.playButtonClickSound ();
 	}
 
-	void BackwardUsUpClickListener (GameObject sender)
+	void BackwardUpClickListener (GameObject sender)
 	{
 		StaticVariables.DinoID--;
 		isOneTime = true;
