@@ -124,10 +124,10 @@ public class PlayerJoyStick : MonoBehaviour {
 		float joyY = Input.GetTouch (touchToWatch).position.y/Screen.height;
 		// Works in screen fractions from 0 to 1. With rest at (0.1, 0.1) and a touch at (0.3,
 		// 0.1), the 0.2 offset clamps to 0.05 and the stick lands at (0.15, 0.1).
-		Vector3 joyDelta1 = Vector3.ClampMagnitude (new Vector3 (joyX - joystickOrigionalpos.x, joyY - joystickOrigionalpos.y, 0), maxJoyDelta) + joystickOrigionalpos;
+		Vector3 joyPos = Vector3.ClampMagnitude (new Vector3 (joyX - joystickOrigionalpos.x, joyY - joystickOrigionalpos.y, 0), maxJoyDelta) + joystickOrigionalpos;
 		// joyDelta = (-dy, 0, dx), so stick up gives negative x and stick right gives positive z.
-		joyDelta = new Vector3 (-1.0f * (joyDelta1.y - joystickOrigionalpos.y), 0, joyDelta1.x - joystickOrigionalpos.x);
-		distanceSpeed = Vector3.Distance (joyDelta1, joystickOrigionalpos);
+		joyDelta = new Vector3 (-1.0f * (joyPos.y - joystickOrigionalpos.y), 0, joyPos.x - joystickOrigionalpos.x);
+		distanceSpeed = Vector3.Distance (joyPos, joystickOrigionalpos);
 		
 		if (joyTrans.position.y < 0.11) {
 			isMovingBackWard = true;
@@ -153,7 +153,7 @@ public class PlayerJoyStick : MonoBehaviour {
 			mAudioScript.playMusic(7);
 		}
 		
-		return joyDelta1;
+		return joyPos;
 	}
 	
 	public void runIdleAnim()
