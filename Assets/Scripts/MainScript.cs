@@ -485,8 +485,7 @@ public class MainScript : MonoBehaviour {
                 targetTime -= Time.deltaTime;
             }
             
-            string formattedTime = ToHourseMinutesSeconds(targetTime);
-            TimeText.text = formattedTime;
+            TimeText.text = ToHourseMinutesSeconds(targetTime);
 
             if (targetTime <= 0f)
             {

@@ -201,8 +201,7 @@ public class SmoothFollowOld : MonoBehaviour
         // shortens the orbit to the wall.
         if (Physics.Raycast(target.position, -offsetDistance, out hit, distance))
         {
-            float distance_wall = Vector3.Distance(target.position, hit.point);
-            check_distance = distance_wall;
+            check_distance = Vector3.Distance(target.position, hit.point);
         }
 
         Debug.DrawRay(target.position, -offsetDistance, Color.green);
